@@ -42,7 +42,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         public enum Result
         {
@@ -87,6 +87,12 @@ namespace UnityEngine.Networking
                 error = e.Message;
             }
             isDone = true;
+        }
+
+        // Releases the download handler's content; a clip already taken from it stays valid.
+        public void Dispose()
+        {
+            clip = null;
         }
     }
 

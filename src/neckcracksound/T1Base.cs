@@ -19,7 +19,7 @@ namespace neckcracksound
         private const string modName = "neckcracksound";
         private const string modVersion = "1.0.0";
         private readonly Harmony harmony = new Harmony(modGUID);
-        private static T1BrackenBase Instance;
+        internal static T1BrackenBase Instance;
         internal ManualLogSource mls;
 
         public void Awake()
@@ -46,7 +46,7 @@ namespace neckcracksound
         {
             if (__instance != null)
             {
-                ManualLogSource mls = BepInEx.Logging.Logger.CreateLogSource("neckcracksound");
+                ManualLogSource mls = T1BrackenBase.Instance.mls;
                 mls.LogInfo("Patching audio...");
 
                 // Get the directory where the assembly is located
@@ -60,7 +60,7 @@ namespace neckcracksound
                     mls.LogInfo("IS THE AUDIO FILE LOCATED HERE?: " + path);
 
                     // Load the audio file
-                    UnityWebRequest request = UnityWebRequestMultimedia.GetAudioClip(
+                    using UnityWebRequest request = UnityWebRequestMultimedia.GetAudioClip(
                         "file:///" + path, AudioType.WAV);
                     request.SendWebRequest();
                     // Wait for the request to complete

@@ -23,7 +23,7 @@ namespace neckcracksound
                 string modAssemblyPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 string filePath = Path.Combine(modAssemblyPath, audioFileName);
 
-                UnityWebRequest request = UnityWebRequestMultimedia.GetAudioClip("file:///" + filePath, AudioType.WAV);
+                using UnityWebRequest request = UnityWebRequestMultimedia.GetAudioClip("file:///" + filePath, AudioType.WAV);
                 // The request starts asynchronously; the loop below holds Start until it finishes,
                 // so the clip is assigned before Start returns.
                 request.SendWebRequest();
