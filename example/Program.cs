@@ -12,7 +12,7 @@ namespace example
     {
         private static void Main()
         {
-            new T1BrackenBase().Awake();
+            new BrackenBase().Awake();
 
             FlowermanAI[] brackens = { new FlowermanAI(), new FlowermanAI() };
             foreach (FlowermanAI bracken in brackens)

@@ -16,11 +16,11 @@ namespace tests
     public class PluginTests
     {
         private static readonly string wavPath = Path.Combine(
-            Path.GetDirectoryName(typeof(T1BrackenBase).Assembly.Location), "neckcracksound.wav");
+            Path.GetDirectoryName(typeof(BrackenBase).Assembly.Location), "neckcracksound.wav");
 
         static PluginTests()
         {
-            new T1BrackenBase().Awake();
+            new BrackenBase().Awake();
         }
 
         [Fact]

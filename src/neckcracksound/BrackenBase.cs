@@ -13,13 +13,13 @@ namespace neckcracksound
     /// PatchAll scanning this assembly.
     /// </summary>
     [BepInPlugin(modGUID, modName, modVersion)]
-    public class T1BrackenBase : BaseUnityPlugin
+    public class BrackenBase : BaseUnityPlugin
     {
         private const string modGUID = "neckcracksound";
         private const string modName = "neckcracksound";
         private const string modVersion = "1.0.0";
         private readonly Harmony harmony = new Harmony(modGUID);
-        internal static T1BrackenBase Instance;
+        internal static BrackenBase Instance;
         internal ManualLogSource mls;
 
         public void Awake()
@@ -46,7 +46,7 @@ namespace neckcracksound
         {
             if (__instance != null)
             {
-                ManualLogSource mls = T1BrackenBase.Instance.mls;
+                ManualLogSource mls = BrackenBase.Instance.mls;
                 mls.LogInfo("Patching audio...");
 
                 // Get the directory where the assembly is located
