@@ -54,9 +54,9 @@ namespace neckcracksound
                 if (!string.IsNullOrEmpty(pluginDirectory))
                 {
                     // Construct the path to your audio file
-                    string neckcracksound = "neckcracksound.wav";
+                    string audioFileName = "neckcracksound.wav";
                     // The WAV must sit in the same folder as the plugin DLL.
-                    string path = Path.Combine(pluginDirectory, neckcracksound);
+                    string path = Path.Combine(pluginDirectory, audioFileName);
                     mls.LogInfo("IS THE AUDIO FILE LOCATED HERE?: " + path);
 
                     // Load the audio file
