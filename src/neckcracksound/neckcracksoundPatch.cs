@@ -36,8 +36,7 @@ namespace neckcracksound
                 if (request.result == UnityWebRequest.Result.Success)
                 {
                     // Get the audio clip and assign it to the crackNeckSFX property
-                    AudioClip clip = DownloadHandlerAudioClip.GetContent(request);
-                    __instance.crackNeckSFX = clip;
+                    __instance.crackNeckSFX = DownloadHandlerAudioClip.GetContent(request);
 
                     // Ensure the audio source is configured correctly
                     __instance.crackNeckAudio.rolloffMode = AudioRolloffMode.Linear;
